@@ -41,8 +41,10 @@ namespace PhanBietChTa
                 string xx = (string)Convert.ChangeType(x, typeof(string));
                 string yy = (string)Convert.ChangeType(y, typeof(string));
 
-                // Only the shared prefix is compared: "ab" against "abc" returns 0.
+                // The shared prefix is compared first; where it is equal, the shorter string
+                // comes first: "ab" sorts before "abc".
                 int t = (xx.Length > yy.Length) ? yy.Length : xx.Length;
+                result = xx.Length.CompareTo(yy.Length);
 
                 for (int j = 0; j <= (t - 1); j++)
                 {

@@ -22,10 +22,10 @@ namespace PhanBietChTa
 
         public static List<VNcharOrExtchar> arrVNchar = new List<VNcharOrExtchar>();
         /// <summary>
-        /// Has no initializer, so it is null until assigned. Its element order is the sort order
+        /// Empty until CustomeComparer first reads VNextchar. Its element order is the sort order
         /// CustomeComparer uses.
         /// </summary>
-        public static List<VNcharOrExtchar> arrVNextchar;
+        public static List<VNcharOrExtchar> arrVNextchar = new List<VNcharOrExtchar>();
 
         public struct VNcharOrExtchar
         {
