@@ -12,7 +12,7 @@ namespace PhanBietChTa
 	/// </summary>
 	internal class CRecording
 	{
-		public StringBuilder errorBuffer;
+		public StringBuilder errorBuffer = new StringBuilder(1024);
 		public const int MM_MCINOTIFY = 0x03B9; 
         public const int MCI_NOTIFY_SUCCESSFUL = 1;
         public const int MCI_NOTIFY_SUPERSEDED = 2;
