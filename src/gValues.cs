@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections;
 
-namespace PhanBietChTa
+namespace GlobalValues
 {    
     public class gValues
     {
