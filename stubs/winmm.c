@@ -4,7 +4,7 @@
  * It answers the MCI command strings that CRecording sends for frmRecord:
  *   open new type waveaudio alias A | set A bitspersample B channels C samplespersec R |
  *   record A | pause A | resume A | stop A | save A "path" | close A |
- *   open "path" type waveaudio alias P | seek P to start | play P [wait] [notify] | status X mode
+ *   open "path" type waveaudio alias P | seek P to start | play P notify | status X mode
  * Its microphone gives silence: a recording holds as many samples as the time it ran lasted,
  * and save writes them as a RIFF/WAVE PCM file. Playback only keeps time: "status mode" answers
  * "playing" until the file's length has passed. Errors come back as MCI error codes, and
@@ -14,7 +14,6 @@
 #include <stdlib.h>
 #include <string.h>
 #include <time.h>
-#include <unistd.h>
 
 #define ERR_INVALID_DEVICE_NAME 263
 #define ERR_UNRECOGNIZED_COMMAND 261
@@ -219,11 +218,6 @@ static int command(char w[MAX_WORDS][512], int n, char *ret, int cch)
         if (current_mode(d) == STOPPED && d->seconds >= d->length) d->seconds = 0;
         d->mode = PLAYING;
         d->started = now();
-        for (int i = 2; i < n; i++)
-            if (!strcmp(w[i], "wait")) {
-                usleep((useconds_t)((d->length - d->seconds) * 1e6));
-                current_mode(d);
-            }
         return 0;
     }
     if (!strcmp(w[0], "pause")) {

@@ -23,11 +23,6 @@ namespace PhanBietChTa.Tests
             typeof(frmRecord).Assembly.GetType("PhanBietChTa.Program").GetField("XulyKT").SetValue(null, new VietnameseTextProcessor());
         }
 
-        public static VietnameseTextProcessor XulyKT
-        {
-            get { return (VietnameseTextProcessor)typeof(frmRecord).Assembly.GetType("PhanBietChTa.Program").GetField("XulyKT").GetValue(null); }
-        }
-
         public static T Get<T>(object obj, string field)
         {
             return (T)obj.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
@@ -35,9 +30,7 @@ namespace PhanBietChTa.Tests
 
         public static void Call(object obj, string handler)
         {
-            MethodInfo m = obj.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
-            object args = m.GetParameters()[1].ParameterType == typeof(FormClosedEventArgs) ? new FormClosedEventArgs(CloseReason.UserClosing) : EventArgs.Empty;
-            m.Invoke(obj, new object[] { null, args });
+            obj.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(obj, new object[] { null, EventArgs.Empty });
         }
 
         /// <summary>
