@@ -123,6 +123,7 @@ namespace PhanBietChTa
                     iRetRes = mciSendString(sCmd, errorBuffer, 1024, IntPtr.Zero);
 					if(iRetRes != 0)
 					{
+						m_sRecordDev = "";
 						mciGetErrorString(iRetRes, errorBuffer, 128);
 						MessageBox.Show(errorBuffer.ToString(), "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return;
@@ -135,6 +136,8 @@ namespace PhanBietChTa
 					if(iRetRes != 0)
 					{
 						mciGetErrorString(iRetRes, errorBuffer, 128);
+						mciSendString("close " + m_sRecordDev, null, 0, IntPtr.Zero);
+						m_sRecordDev = "";
 						MessageBox.Show(errorBuffer.ToString(), "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return;
 					}
@@ -228,11 +231,16 @@ namespace PhanBietChTa
 				//---------------------------------------------------------------
 				if(this.m_sRecordDev != "")
 				{
-					// The result of pause is overwritten without being checked. The save below
-					// runs only when a name is given and no file of that name exists yet, so an
-					// existing file is never overwritten while paused.
+					// The save below runs only when a name is given and no file of that name
+					// exists yet, so an existing file is never overwritten while paused.
 					sCmd = "pause " + this.m_sRecordDev;
 					iRetRes = mciSendString(sCmd, errorBuffer, 128, IntPtr.Zero);
+					if(iRetRes != 0)
+					{
+						mciGetErrorString(iRetRes, errorBuffer, 128);
+						MessageBox.Show(errorBuffer.ToString(), "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						return;
+					}
 					if(sFilename.Trim() != "" && !File.Exists(sFilename))
 					{
 						sCmd = "save " + m_sRecordDev + " \"" + sFilename + "\"";
@@ -254,8 +262,8 @@ namespace PhanBietChTa
         //------------------- Thiết lập Volume -------------------
 		public void SetVolume(int vol)
 		{
-			// No device alias is named in this command string.
-			string sCmdGetDev = "setaudio volume to " + vol.ToString();
+			// Sets the volume of the playback alias.
+			string sCmdGetDev = "setaudio " + m_sPlayDev + " volume to " + vol.ToString();
 			try
 			{
 				int iReturn = mciSendString(sCmdGetDev, this.errorBuffer, 1024, IntPtr.Zero);
@@ -274,9 +282,9 @@ namespace PhanBietChTa
         //---------- Thiết lập Volume của hai Kênh Left and Right --------------
 		public void SetVolume(int VolumeL, int VolumeR)
 		{
-			// Packs left into bits 8-15 and right into bits 0-7, e.g. L=0x12, R=0x34 gives 0x1234;
-			// values above 255 spill into the other channel's bits.
-			int iVol = (VolumeL << 8) + VolumeR;
+			// Packs left into the low word and right into the high word, each 0 to 0xFFFF, as
+			// waveOutSetVolume expects: L=0x1234, R=0x5678 gives 0x56781234.
+			uint iVol = ((uint)VolumeR << 16) + (uint)VolumeL;
 			string sCmdGetDev = "open type waveaudio alias changevol";
 			try
 			{
@@ -288,13 +296,13 @@ namespace PhanBietChTa
 					return;
 				}
 				// The temporary "changevol" alias is opened only to obtain a device ID for
-				// waveOutSetVolume and is closed right after. An early return on failure leaves it
-				// open, and the next open of the same alias then fails.
+				// waveOutSetVolume and is closed right after, also when that fails.
 				uint deviceID = mciGetDeviceID("changevol");
 				iReturn = waveOutSetVolume(deviceID, Convert.ToUInt32(iVol));
 				if(iReturn != 0)
 				{
 					mciGetErrorString(iReturn, errorBuffer, 128);
+					mciSendString("close changevol", null, 0, IntPtr.Zero);
 					MessageBox.Show(errorBuffer.ToString(), "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
@@ -331,6 +339,8 @@ namespace PhanBietChTa
 			}
 			if(iRetRes != 0)
 			{
+				// Nothing is open under the alias, so the next Load opens its file again.
+				m_sPlayDev = "";
 				mciGetErrorString(iRetRes, errorBuffer, 128);
 			}
 			return iRetRes;
@@ -379,12 +389,11 @@ namespace PhanBietChTa
 			catch(Exception error)
 			{
 				error.ToString();
-				if(iRetRes != 0)
-				{
-					mciGetErrorString(iRetRes, errorBuffer, 128);
-					MessageBox.Show(errorBuffer.ToString(), "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-					return;
-				}
+			}
+			if(iRetRes != 0)
+			{
+				mciGetErrorString(iRetRes, errorBuffer, 128);
+				MessageBox.Show(errorBuffer.ToString(), "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
         //----------------------- Dừng phát -----------------------
@@ -424,6 +433,7 @@ namespace PhanBietChTa
 		{
             try
             {
+                Image oldImage = pictureBox.Image;
                 Brush brush = new SolidBrush(pictureBox.BackColor);
                 Bitmap pic = new Bitmap(pictureBox.Width, pictureBox.Height);
                 Graphics g = Graphics.FromImage(pic);
@@ -481,10 +491,14 @@ namespace PhanBietChTa
                 //Hiển thị định dạng
                 if (!bDraw)
                 {
-                    // The bitmap is given to the PictureBox, so only the Graphics is disposed
-                    // here.
+                    // The bitmap is given to the PictureBox in place of its previous image, which
+                    // is disposed with the Graphics, brushes and pen.
                     pictureBox.Image = pic;
+                    if (oldImage != null) oldImage.Dispose();
                     g.Dispose();
+                    brush.Dispose();
+                    brush2.Dispose();
+                    pen1.Dispose();
                     return;
                 }
                 // A new time-seeded Random is created on every call; calls made close together can
@@ -521,7 +535,11 @@ namespace PhanBietChTa
                     OldMin = y;
                 }
                 pictureBox.Image = pic;
+                if (oldImage != null) oldImage.Dispose();
                 g.Dispose();
+                brush.Dispose();
+                brush2.Dispose();
+                pen1.Dispose();
             }
             catch (Exception exp)
             {

@@ -184,8 +184,7 @@ namespace PhanBietChTa
                     {
                         FileInfo fi = new FileInfo(gValues.mAppPath + @"\Sound\SoundRecords\Test.wav");
 
-                        // A zero-length file is left in place, yet the success message still
-                        // shows.
+                        // A zero-length file is left in place and reported as a failed save.
                         if (fi.Length > 0)
                         {
                             // File.Move throws when the destination exists, so an older file is
@@ -196,6 +195,11 @@ namespace PhanBietChTa
                             }
                             //Rename file
                             File.Move(gValues.mAppPath + @"\Sound\SoundRecords\Test.wav", soundFileName);
+                        }
+                        else
+                        {
+                            MessageBox.Show("Lỗi ghi file!");
+                            return;
                         }
 
                         MessageBox.Show("Ghi file thành công!");

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using GlobalValues;
@@ -86,6 +88,20 @@ namespace PhanBietChTa.Tests
             Assert.IsFalse(File.Exists(testWav));
             Assert.IsTrue(File.Exists(TestSupport.AppDir + "/Common/Sound/SoundRecords/9.wav"));
             File.Delete(TestSupport.AppDir + "/Common/Sound/SoundRecords/9.wav");
+        }
+
+        [Test]
+        public void AFailedLoadLeavesTheNextLoadOpeningItsFile()
+        {
+            Record(200);
+            object rc = Activator.CreateInstance(typeof(frmRecord).Assembly.GetType("PhanBietChTa.CRecording"), true);
+            MethodInfo load = rc.GetType().GetMethod("Load");
+            Assert.AreNotEqual(0, load.Invoke(rc, new object[] { testWav + ".missing" }));
+            Assert.AreEqual(0, load.Invoke(rc, new object[] { testWav }));
+            StringBuilder mode = new StringBuilder(128);
+            Assert.AreEqual(0, rc.GetType().GetMethod("mciSendString").Invoke(null, new object[] { "status PlaySound mode", mode, 128, IntPtr.Zero }));
+            Assert.AreEqual("stopped", mode.ToString());
+            rc.GetType().GetMethod("Stop").Invoke(rc, null);
         }
 
         [Test]
