@@ -16,8 +16,8 @@ namespace PhanBietChTa
     public class VietnameseTextProcessor
     {
         /// <summary>
-        /// Shared by every Read* method and reassigned on each call. No reader here is closed or
-        /// disposed, so each file handle stays open until collected.
+        /// Shared by every Read* method and reassigned on each call. Each Read* method closes it
+        /// when it is done, whether the file was read or not.
         /// </summary>
         private StreamReader sr;
         /// <summary>
@@ -33,9 +33,9 @@ namespace PhanBietChTa
         public check_struct mCheck_Struct;
         /// <summary>
         /// Tone-mark lookup: 5 rows, one per mark. Column 0 holds the mark's key symbol; columns
-        /// 1..23 hold the marked vowels. It is filled lazily by InitMangDau.
+        /// 1..24 hold the marked vowels. It is filled lazily by InitMangDau.
         /// </summary>
-        private string[,] MangDau = new string[5, 24];
+        private string[,] MangDau = new string[5, 25];
 
         /// <summary>
         /// Loads each table only while its static list is empty, so later instances reuse what the
@@ -304,7 +304,7 @@ namespace PhanBietChTa
         }
 
         /// <summary>
-        /// Builds the 5x24 tone table. Each of the five strings must hold exactly 23 characters in
+        /// Builds the 5x25 tone table. Each of the five strings must hold exactly 24 characters in
         /// the same vowel order, because column n of every row is the same base vowel with a
         /// different mark.
         /// </summary>
@@ -324,7 +324,7 @@ namespace PhanBietChTa
                 {
                     MangDau[row, 0] = markSymbols.Substring(row, 1);
                 }
-                for (int column = 1; column < 24; column++)
+                for (int column = 1; column < 25; column++)
                 {
                     MangDau[0, column] = acute.Substring(column - 1, 1);
                     MangDau[1, column] = grave.Substring(column - 1, 1);
@@ -341,8 +341,8 @@ namespace PhanBietChTa
 
         /// <summary>
         /// Returns true when the string holds no char above 128 except the listed codes. The
-        /// exceptions are the hatted and horned vowels and đ/Đ, so a word counts as unmarked even
-        /// when it uses them.
+        /// exceptions are the hatted and horned vowels and đ/Đ, in both cases, so a word counts as
+        /// unmarked even when it uses them.
         /// </summary>
         private bool strNosign(string str)
         {
@@ -351,9 +351,7 @@ namespace PhanBietChTa
             for (int i = 0; i < chars.Length; i++)
             {
                 int code = chars[i];
-                // The listed codes include some chars that are not among the vowels this file
-                // handles, for example 195, 202, 212 and 208.
-                if (code > 128 && code != 259 && code != 226 && code != 432 && code != 234 && code != 417 && code != 244 && code != 273 && code != 258 && code != 195 && code != 431 && code != 202 && code != 416 && code != 212 && code != 208)
+                if (code > 128 && code != 259 && code != 226 && code != 432 && code != 234 && code != 417 && code != 244 && code != 273 && code != 258 && code != 194 && code != 431 && code != 202 && code != 416 && code != 212 && code != 272)
                 {
                     hasMark = true;
                     break;
@@ -398,7 +396,7 @@ namespace PhanBietChTa
                     for (int position = 0; position < StrSource.Length; position++)
                     {
                         string ch = StrSource.Substring(position, 1);
-                        for (int column = 1; column < 24; column++)
+                        for (int column = 1; column < 25; column++)
                         {
                             if (ch == MangDau[markRow, column])
                             {
@@ -501,7 +499,7 @@ namespace PhanBietChTa
                                 {
                                     offset += word.Length;
                                 }
-                                else if (vowelText.ToUpper() == "ƯƠ" & vowelText.ToUpper() == "ƯƠU")
+                                else if (vowelText.ToUpper() == "ƯƠ" || vowelText.ToUpper() == "ƯƠU")
                                 {
                                     result.Add(foundVowels[1]);
                                     arrVtInStrSource.Add(Convert.ToInt32(vowelPositions[1]) + offset);
@@ -589,6 +587,10 @@ namespace PhanBietChTa
                 MessageBox.Show("Lỗi đọc tệp " + FilePath);
                 return false;
             }
+            finally
+            {
+                if (sr != null) sr.Close();
+            }
         }
 
         /// <summary>
@@ -630,6 +632,10 @@ namespace PhanBietChTa
             {
                 MessageBox.Show("Lỗi đọc tệp " + FilePath);
                 return false;
+            }
+            finally
+            {
+                if (sr != null) sr.Close();
             }
         }
 
@@ -680,6 +686,10 @@ namespace PhanBietChTa
                 MessageBox.Show("Lỗi đọc tệp " + FilePath + ex.Message);
                 return false;
             }
+            finally
+            {
+                if (sr != null) sr.Close();
+            }
         }
 
         /// <summary>
@@ -727,6 +737,10 @@ namespace PhanBietChTa
                 MessageBox.Show("Lỗi đọc tệp " + FilePath + ex.Message);
                 return false;
             }
+            finally
+            {
+                if (sr != null) sr.Close();
+            }
         }
 
         /// <summary>
@@ -765,6 +779,10 @@ namespace PhanBietChTa
             {
                 MessageBox.Show("Lỗi đọc tệp " + FilePath);
                 return false;
+            }
+            finally
+            {
+                if (sr != null) sr.Close();
             }
         }
 
@@ -806,6 +824,10 @@ namespace PhanBietChTa
             {
                 MessageBox.Show("Lỗi đọc tệp " + FilePath);
                 return false;
+            }
+            finally
+            {
+                if (sr != null) sr.Close();
             }
         }
 
@@ -849,6 +871,10 @@ namespace PhanBietChTa
                 MessageBox.Show("Lỗi đọc tệp " + FilePath);
                 return false;
             }
+            finally
+            {
+                if (sr != null) sr.Close();
+            }
         }
 
         private bool ReadVNconsonant()
@@ -886,6 +912,10 @@ namespace PhanBietChTa
             {
                 MessageBox.Show("Lỗi đọc tệp " + FilePath);
                 return false;
+            }
+            finally
+            {
+                if (sr != null) sr.Close();
             }
         }
 
@@ -955,6 +985,10 @@ namespace PhanBietChTa
                 MessageBox.Show("Lỗi đọc tệp " + FilePath);
                 return false;
             }
+            finally
+            {
+                if (sr != null) sr.Close();
+            }
         }
 
         /// <summary>
@@ -997,6 +1031,10 @@ namespace PhanBietChTa
             {
                 MessageBox.Show("Lỗi đọc tệp " + FilePath);
                 return false;
+            }
+            finally
+            {
+                if (sr != null) sr.Close();
             }
         }
 
@@ -1045,6 +1083,10 @@ namespace PhanBietChTa
                 MessageBox.Show("Lỗi đọc tệp " + FilePath);
                 return false;
             }
+            finally
+            {
+                if (sr != null) sr.Close();
+            }
         }
 
         /// <summary>
@@ -1084,6 +1126,10 @@ namespace PhanBietChTa
             {
                 MessageBox.Show("Lỗi đọc tệp " + FilePath);
                 return false;
+            }
+            finally
+            {
+                if (sr != null) sr.Close();
             }
         }
 
@@ -1130,6 +1176,10 @@ namespace PhanBietChTa
             {
                 MessageBox.Show("Lỗi đọc tệp " + FilePath);
                 return false;
+            }
+            finally
+            {
+                if (sr != null) sr.Close();
             }
         }
 

@@ -64,6 +64,13 @@ namespace PhanBietChTa.Tests
         }
 
         [Test]
+        public void FindsTheVowelToMarkInUnmarkedWords()
+        {
+            ArrayList positions = new ArrayList();
+            Assert.AreEqual("a:1 Â:4", Found(xl.arrChuChuaDau("", "Đan Ân", ref positions), positions));
+        }
+
+        [Test]
         public void MarksAWord()
         {
             Assert.AreEqual("quá", xl.ApplyMarkToWord("qua", 1));
