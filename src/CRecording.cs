@@ -38,10 +38,10 @@ namespace PhanBietChTa
         public static extern int PlaySound(string lpszName, int hModule, int dwFlags);
 
         [DllImport("winmm.dll", CharSet = CharSet.Ansi)]
-		public static extern int mciSendString(String s1, StringBuilder s2, int cchReturn, IntPtr  l2);
+		public static extern int mciSendString(String lpszCommand, StringBuilder lpszReturnString, int cchReturn, IntPtr  hwndCallback);
 
         [DllImport("winmm.dll", CharSet = CharSet.Ansi)]
-		public static extern int mciGetErrorString(int l1, StringBuilder s1, int l2);
+		public static extern int mciGetErrorString(int fdwError, StringBuilder lpszErrorText, int cchErrorText);
 
         [DllImport("winmm.dll", CharSet = CharSet.Ansi)]
 		public static extern uint mciGetDeviceID(string lpstrName);
@@ -53,7 +53,7 @@ namespace PhanBietChTa
 		public static extern int waveOutGetVolume(uint uDeviceID, int lpdwVolume);
 
         [DllImport("winmm.dll", CharSet = CharSet.Ansi)]
-		public static extern int waveOutSetVolume(uint uDeviceID, uint lpdwVolume);
+		public static extern int waveOutSetVolume(uint uDeviceID, uint dwVolume);
 
         [DllImport("winmm.dll", CharSet = CharSet.Ansi)]
 		public static extern int sndPlaySound(StringBuilder lpszSoundName, uint uFlags);
@@ -263,10 +263,10 @@ namespace PhanBietChTa
 		public void SetVolume(int vol)
 		{
 			// Sets the volume of the playback alias.
-			string sCmdGetDev = "setaudio " + m_sPlayDev + " volume to " + vol.ToString();
+			string sCmd = "setaudio " + m_sPlayDev + " volume to " + vol.ToString();
 			try
 			{
-				int iReturn = mciSendString(sCmdGetDev, this.errorBuffer, 1024, IntPtr.Zero);
+				int iReturn = mciSendString(sCmd, this.errorBuffer, 1024, IntPtr.Zero);
 				if(iReturn != 0)
 				{
 					mciGetErrorString(iReturn, errorBuffer, 128);
@@ -285,10 +285,10 @@ namespace PhanBietChTa
 			// Packs left into the low word and right into the high word, each 0 to 0xFFFF, as
 			// waveOutSetVolume expects: L=0x1234, R=0x5678 gives 0x56781234.
 			uint iVol = ((uint)VolumeR << 16) + (uint)VolumeL;
-			string sCmdGetDev = "open type waveaudio alias changevol";
+			string sCmd = "open type waveaudio alias changevol";
 			try
 			{
-				int iReturn = mciSendString(sCmdGetDev, errorBuffer, 1024, IntPtr.Zero);
+				int iReturn = mciSendString(sCmd, errorBuffer, 1024, IntPtr.Zero);
 				if(iReturn != 0)
 				{
 					mciGetErrorString(iReturn, errorBuffer, 128);
@@ -298,7 +298,7 @@ namespace PhanBietChTa
 				// The temporary "changevol" alias is opened only to obtain a device ID for
 				// waveOutSetVolume and is closed right after, also when that fails.
 				uint deviceID = mciGetDeviceID("changevol");
-				iReturn = waveOutSetVolume(deviceID, Convert.ToUInt32(iVol));
+				iReturn = waveOutSetVolume(deviceID, iVol);
 				if(iReturn != 0)
 				{
 					mciGetErrorString(iReturn, errorBuffer, 128);
@@ -306,8 +306,8 @@ namespace PhanBietChTa
 					MessageBox.Show(errorBuffer.ToString(), "Thông báo", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
-				sCmdGetDev = "close changevol";
-				mciSendString(sCmdGetDev, errorBuffer, 128, IntPtr.Zero);
+				sCmd = "close changevol";
+				mciSendString(sCmd, errorBuffer, 128, IntPtr.Zero);
 			}
 			catch(Exception error)
 			{
@@ -381,7 +381,7 @@ namespace PhanBietChTa
 			{
                 // Status is called with 1, so it reads the mode of the playback alias; pause is
                 // only sent while that alias reports "playing".
-                if (m_sPlayDev != "" && this.Status(CRecording.MCI_NOTIFY_SUCCESSFUL) == "playing")
+                if (m_sPlayDev != "" && this.Status(1) == "playing")
 				{
 					iRetRes = mciSendString("pause " + m_sPlayDev, errorBuffer, 128, IntPtr.Zero);
 				}
@@ -434,48 +434,45 @@ namespace PhanBietChTa
             try
             {
                 Image oldImage = pictureBox.Image;
-                Brush brush = new SolidBrush(pictureBox.BackColor);
+                Brush backgroundBrush = new SolidBrush(pictureBox.BackColor);
                 Bitmap pic = new Bitmap(pictureBox.Width, pictureBox.Height);
                 Graphics g = Graphics.FromImage(pic);
-                SolidBrush brush2 = new SolidBrush(Color.FromArgb(168, 255, 81));
-                Pen pen1 = new Pen(Color.Red);
-                int width = pic.Width, wl_height;
+                SolidBrush levelBrush = new SolidBrush(Color.FromArgb(168, 255, 81));
+                Pen gridPen = new Pen(Color.Red);
+                int width = pic.Width;
                 int height;
-                int row = 5, col;
-                int Max, Min;
+                int columns = 5, columnWidth;
 
-                // wl_height, Max and Min are never read.
-                wl_height = pic.Height / 2;
                 height = pic.Height;
-                // The width is split into five equal columns; e.g. width 200 gives col 40, and the
-                // diagonal gives the column heights.
-                col = width / row;
+                // The width is split into five equal columns; e.g. width 200 gives columnWidth 40,
+                // and the diagonal gives the column heights.
+                columnWidth = width / columns;
 
-                //Veõ khung
-                g.DrawLine(pen1, 0, height, width, 0);
-                g.DrawLine(pen1, 0, height - 1, width, height - 1);
-                g.DrawLine(pen1, width - 1, height - 1, width - 1, 1);
+                //Vẽ khung
+                g.DrawLine(gridPen, 0, height, width, 0);
+                g.DrawLine(gridPen, 0, height - 1, width, height - 1);
+                g.DrawLine(gridPen, width - 1, height - 1, width - 1, 1);
 
                 Point[] data;
                 int x, y;
-                int OldMax = width, OldMin = height;
+                int lastX = width, lastY = height;
 
                 // Fills each column under the diagonal with the background colour, from right to
                 // left, leaving the red grid lines one pixel inside the fill.
-                for (int i = row - 1; i > 0; i--)
+                for (int i = columns - 1; i > 0; i--)
                 {
-                    x = i * col;
+                    x = i * columnWidth;
                     // A point on the diagonal from bottom-left to top-right: x=80, width 200,
                     // height 100 gives y=60.
                     y = height - x * height / width;
-                    g.DrawLine(pen1, x, y, x, height);
+                    g.DrawLine(gridPen, x, y, x, height);
                     if (i > 1)
                     {
                         data = new Point[4];
                         data[0] = new Point(x + 1, height - 1);
                         data[1] = new Point(x + 1, y - 1);
-                        data[2] = new Point(OldMax - 1, height - 1);
-                        data[3] = new Point(OldMax - 1, OldMin - 1);
+                        data[2] = new Point(lastX - 1, height - 1);
+                        data[3] = new Point(lastX - 1, lastY - 1);
                     }
                     else
                     {
@@ -484,9 +481,9 @@ namespace PhanBietChTa
                         data[1] = new Point(x - 1, y - 1);
                         data[2] = new Point(x - 1, height - 1);
                     }
-                    g.FillPolygon(brush, data);
-                    OldMax = x;
-                    OldMin = y;
+                    g.FillPolygon(backgroundBrush, data);
+                    lastX = x;
+                    lastY = y;
                 }
                 //Hiển thị định dạng
                 if (!bDraw)
@@ -496,9 +493,9 @@ namespace PhanBietChTa
                     pictureBox.Image = pic;
                     if (oldImage != null) oldImage.Dispose();
                     g.Dispose();
-                    brush.Dispose();
-                    brush2.Dispose();
-                    pen1.Dispose();
+                    backgroundBrush.Dispose();
+                    levelBrush.Dispose();
+                    gridPen.Dispose();
                     return;
                 }
                 // A new time-seeded Random is created on every call; calls made close together can
@@ -506,20 +503,20 @@ namespace PhanBietChTa
                 Random rand = new Random();
                 // Random.Next's upper bound is exclusive, so between 1 and 4 of the 5 columns are
                 // lit; the last column is never filled.
-                int times = rand.Next(1, row);
-                OldMax = 0;
-                OldMin = height;
+                int times = rand.Next(1, columns);
+                lastX = 0;
+                lastY = height;
                 // Vẽ theo giá trị Random trên
                 for (int i = 1; i <= times; i++)
                 {
-                    x = i * col;
+                    x = i * columnWidth;
                     y = height - x * height / width;
 
                     if (i > 1)
                     {
                         data = new Point[4];
-                        data[0] = new Point(OldMax + 1, height - 1);
-                        data[1] = new Point(OldMax + 1, OldMin - 1);
+                        data[0] = new Point(lastX + 1, height - 1);
+                        data[1] = new Point(lastX + 1, lastY - 1);
                         data[2] = new Point(x - 1, y - 1);
                         data[3] = new Point(x - 1, height - 1);
                     }
@@ -530,16 +527,16 @@ namespace PhanBietChTa
                         data[1] = new Point(x - 1, y - 1);
                         data[2] = new Point(x - 1, height - 1);
                     }
-                    g.FillPolygon(brush2, data);
-                    OldMax = x;
-                    OldMin = y;
+                    g.FillPolygon(levelBrush, data);
+                    lastX = x;
+                    lastY = y;
                 }
                 pictureBox.Image = pic;
                 if (oldImage != null) oldImage.Dispose();
                 g.Dispose();
-                brush.Dispose();
-                brush2.Dispose();
-                pen1.Dispose();
+                backgroundBrush.Dispose();
+                levelBrush.Dispose();
+                gridPen.Dispose();
             }
             catch (Exception exp)
             {
