@@ -64,8 +64,7 @@ namespace PhanBietChTa
                     // Every node must have a ColumnName child; blank values are skipped.
                     if (node[ColumnName].InnerText.Trim() != "")
                     {
-                        ItemOfCombo itemCBO = new ItemOfCombo();
-                        itemCBO = new ItemOfCombo(node[ColumnName].InnerText.Trim(), int.Parse(node.Attributes[0].Value.ToString()));
+                        ItemOfCombo itemCBO = new ItemOfCombo(node[ColumnName].InnerText.Trim(), int.Parse(node.Attributes[0].Value));
                         li.Add(itemCBO);
                     }
                 }
@@ -85,7 +84,6 @@ namespace PhanBietChTa
         {
             StructsDict.MediaPhoneticDict Media;
             Media.ID = SelectID;
-            Media.code = new string[0];
             Media.NC = 1;
             Media.type = -1;
 
@@ -111,22 +109,22 @@ namespace PhanBietChTa
 
                 char[] sep = { ';' };
 
-                Media.code = node["Code"].InnerText.ToString().Trim().Split('/');
+                Media.code = node["Code"].InnerText.Trim().Split('/');
                 // Convert.ToInt16 accepts -32768 to 32767; larger values throw.
                 Media.type = Convert.ToInt16(node["Type"].InnerText);
                 Media.NC = Convert.ToInt16(node["NC"].InnerText);
 
                 // Empty entries are dropped: "a;;b" gives two words, unlike Code's '/' split,
                 // which keeps them.
-                string[] words = node["WList"].InnerText.ToString().Trim().Split(sep, StringSplitOptions.RemoveEmptyEntries);
+                string[] words = node["WList"].InnerText.Trim().Split(sep, StringSplitOptions.RemoveEmptyEntries);
 
                 Media.WList = new List<string>(words);
 
-                words = node["WPicList"].InnerText.ToString().Trim().Split(sep, StringSplitOptions.RemoveEmptyEntries);
+                words = node["WPicList"].InnerText.Trim().Split(sep, StringSplitOptions.RemoveEmptyEntries);
 
                 Media.WPicList = new List<string>(words);
 
-                words = node["WSoundList"].InnerText.ToString().Trim().Split(sep, StringSplitOptions.RemoveEmptyEntries);
+                words = node["WSoundList"].InnerText.Trim().Split(sep, StringSplitOptions.RemoveEmptyEntries);
 
                 Media.WSoundList = new List<string>(words);
 
