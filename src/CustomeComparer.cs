@@ -23,11 +23,11 @@ namespace PhanBietChTa
                 // The order string is rebuilt from the shared list on every call, so a change to
                 // arrVNextchar applies to the next comparison.
                 StringBuilder str = new StringBuilder();
-                VietnameseTextProcessor ClsXulyXauKyTu1 = new VietnameseTextProcessor();
+                VietnameseTextProcessor processor = new VietnameseTextProcessor();
                 if (Structer.arrVNextchar.Count <= 0)
                 {
                     //Read character order    
-                    ClsXulyXauKyTu1.ReadVNextchar();
+                    processor.ReadVNextchar();
                 }
                 for (int i = 0; i < Structer.arrVNextchar.Count; i++)
                 {

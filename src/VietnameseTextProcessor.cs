@@ -1210,14 +1210,12 @@ namespace PhanBietChTa
 
         public char cToUpper(char ch_i)
         {
-            char result = char.ToUpper(ch_i);
-            return result;
+            return char.ToUpper(ch_i);
         }
 
         public char cToLower(char ch_i)
         {
-            char result = char.ToLower(ch_i);
-            return result;
+            return char.ToLower(ch_i);
         }
 
         /// <summary>
@@ -1772,8 +1770,7 @@ namespace PhanBietChTa
         {
             string first = word_in[0].ToString().ToUpper();
             string rest = word_in.Substring(1).ToLower().Trim();
-            rest = first + rest;
-            return rest;
+            return first + rest;
         }
 
         public string wCorrectVNNWord(string word_in)
@@ -1790,8 +1787,7 @@ namespace PhanBietChTa
         public string[] sVNwordSplit(string vnString)
         {
             vnString = InsertSpace(vnString);
-            string[] words = vnString.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            return words;
+            return vnString.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         /// <summary>
@@ -2072,8 +2068,7 @@ namespace PhanBietChTa
                     index.Add(i + 1);
                 }
             }
-            int count = word_out.Count;
-            if (count != 0)
+            if (word_out.Count != 0)
             {
                 return 1;
             }
@@ -2099,8 +2094,7 @@ namespace PhanBietChTa
                     }
                 }
             }
-            int count = word_out.Count;
-            if (count != 0)
+            if (word_out.Count != 0)
             {
                 return 1;
             }
@@ -2122,8 +2116,7 @@ namespace PhanBietChTa
                     iNUM.Add(1);
                 }
             }
-            int count = word_out.Count;
-            if (count != 0)
+            if (word_out.Count != 0)
             {
                 return 1;
             }
@@ -2151,8 +2144,7 @@ namespace PhanBietChTa
                     iNUM.Add(2);
                 }
             }
-            int count = word_out.Count;
-            if (count != 0)
+            if (word_out.Count != 0)
             {
                 return 1;
             }
@@ -2186,8 +2178,7 @@ namespace PhanBietChTa
                     iNUM.Add(3);
                 }
             }
-            int count = word_out.Count;
-            if (count != 0)
+            if (word_out.Count != 0)
             {
                 return 1;
             }
@@ -2209,8 +2200,7 @@ namespace PhanBietChTa
                     iNUM.Add(1);
                 }
             }
-            int count = word_out.Count;
-            if (count != 0)
+            if (word_out.Count != 0)
             {
                 return 1;
             }
@@ -2238,8 +2228,7 @@ namespace PhanBietChTa
                     iNUM.Add(2);
                 }
             }
-            int count = word_out.Count;
-            if (count != 0)
+            if (word_out.Count != 0)
             {
                 return 1;
             }
@@ -2273,8 +2262,7 @@ namespace PhanBietChTa
                     iNUM.Add(3);
                 }
             }
-            int count = word_out.Count;
-            if (count != 0)
+            if (word_out.Count != 0)
             {
                 return 1;
             }
@@ -2296,8 +2284,7 @@ namespace PhanBietChTa
                     iNUM.Add(1);
                 }
             }
-            int count = word_out.Count;
-            if (count != 0)
+            if (word_out.Count != 0)
             {
                 return 1;
             }
@@ -2325,8 +2312,7 @@ namespace PhanBietChTa
                     iNUM.Add(2);
                 }
             }
-            int count = word_out.Count;
-            if (count != 0)
+            if (word_out.Count != 0)
             {
                 return 1;
             }
@@ -2360,8 +2346,7 @@ namespace PhanBietChTa
                     iNUM.Add(3);
                 }
             }
-            int count = word_out.Count;
-            if (count != 0)
+            if (word_out.Count != 0)
             {
                 return 1;
             }
@@ -2448,7 +2433,7 @@ namespace PhanBietChTa
         /// Returns the rhyme carrying mark MaDau (1..5), taken from the full-syllable-mark table,
         /// or the rhyme unchanged for 0. An unknown rhyme gives "".
         /// </summary>
-        public string AmvanKemDau(string AmVan, int MaDau, char strBefore)
+        public string AmvanKemDau(string AmVan, int MaDau, char chBefore)
         {
             string result = "";
             try
@@ -2474,7 +2459,7 @@ namespace PhanBietChTa
                     result = result.ToLower();
                     // After q, "uy" must carry its mark on y rather than on u, so the u-marked
                     // forms are remapped. For example, "úy" becomes "uý".
-                    if (strBefore.ToString().ToLower() == "q" && AmVan.ToLower() == "uy")
+                    if (chBefore.ToString().ToLower() == "q" && AmVan.ToLower() == "uy")
                     {
                         string[] markOnU = new string[] { "ùy", "úy", "ủy", "ũy", "ụy" };
                         string[] markOnY = new string[] { "uỳ", "uý", "uỷ", "uỹ", "uỵ" };
@@ -2525,8 +2510,7 @@ namespace PhanBietChTa
         {
             char[] enders = new char[] { '.', ':', ';', '!', '?' };
             vnstring_out = vnstring.Split(enders);
-            int count = vnstring_out.Length;
-            return count;
+            return vnstring_out.Length;
         }
 
         /// <summary>
@@ -2542,8 +2526,7 @@ namespace PhanBietChTa
                     separators.Append(Structer.arrVNsepchar[i].code);
                 }
                 vnstring_out = vnstring.Split(separators.ToString().ToCharArray());
-                int count = vnstring_out.Length;
-                return count;
+                return vnstring_out.Length;
             }
             catch (Exception ex)
             {
